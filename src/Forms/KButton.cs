@@ -32,7 +32,7 @@ namespace KFramework.Forms {
         private int _AlphaMouseOver = 50;
         private Color _BorderColor = Color.Black;
         /// <summary>
-        /// Only Corners.All or Corners.Off is ever stored here, through CornerRound.
+        /// Only Corners.All or Corners.None is ever stored here, through CornerRound.
         /// </summary>
         private Corners _Corners = Corners.All;
         private Color _GlassColor = Color.White;
@@ -163,7 +163,7 @@ namespace KFramework.Forms {
             // on or off together.
             get { return _Corners == Corners.All; }
             set {
-                _Corners = value ? Corners.All : Corners.Off;
+                _Corners = value ? Corners.All : Corners.None;
                 Invalidate();
             }
         }
@@ -221,7 +221,7 @@ namespace KFramework.Forms {
 
             // The top glass takes only the upper corner flags, so its lower edge across the middle
             // stays straight.
-            var cor = CornerRound ? Corners.LeftUp | Corners.RightUp : Corners.Off;
+            var cor = CornerRound ? Corners.TopLeft | Corners.TopRight : Corners.None;
 
             // The top glass is half of the inner height. For a 25-pixel-high button, that is 23 /
             // 2 = 11 rows starting at y 1.
@@ -255,7 +255,7 @@ namespace KFramework.Forms {
                 case ButtonState.Pressed:
                     // Pressed draws only the lower half, with the bottom corner flags and the
                     // gradient reversed, so the top glass disappears and the highlight moves down.
-                    var downCorn = CornerRound ? Corners.LeftDown | Corners.RightDown : Corners.Off;
+                    var downCorn = CornerRound ? Corners.BottomLeft | Corners.BottomRight : Corners.None;
 
                     int hm = rec.Height/2;
                     int wp = rec.Width - 2, hp = hm - 1;

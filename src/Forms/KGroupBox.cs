@@ -205,9 +205,9 @@ namespace KFramework.Forms {
             var brushContent = new SolidBrush(ContentBackColor);
 
             // The top corner flags are passed only when HeaderCornerRound is true; otherwise
-            // Corners.Off is passed. The content rectangle below always has square corners.
+            // Corners.None is passed. The content rectangle below always has square corners.
             var heaBorder = GDIUtils.CreateRoundCorner(rec.X, rec.Y, rec.Width - 1, ph, 10,
-                                                       HeaderCornerRound ? Corners.LeftUp | Corners.RightUp : Corners.Off);
+                                                       HeaderCornerRound ? Corners.TopLeft | Corners.TopRight : Corners.None);
 
             var rgBorder = new GraphicsPath();
             rgBorder.AddRectangle(new Rectangle(rec.X, ph, rec.Width - 1, hO));
