@@ -1,0 +1,59 @@
+using System.Drawing;
+using System.Windows.Forms;
+using KFramework.Forms;
+using Xunit;
+
+namespace KFramework.Tests {
+    public class KGroupBoxTests {
+        private static readonly Color Header = Color.FromArgb(234, 217, 247);
+        private static readonly Color Content = Color.FromArgb(227, 199, 244);
+
+        [Fact]
+        public void PaintsHeaderAndContentAndDocksChildrenBelowTheHeader() {
+            using (var box = new KGroupBox { Text = "Kopf" }) {
+                var child = new Panel { Dock = DockStyle.Fill };
+                box.Controls.Add(child);
+                Bitmap bitmap = Ui.Paint(box);
+                int header = 11 + TextRenderer.MeasureText("Kopf", box.HeaderFont).Height;
+
+                Assert.Equal(new Rectangle(1, header + 1, 248, 150 - header - 2), child.Bounds);
+                Assert.Equal(Header.ToArgb(), bitmap.GetPixel(200, header / 2).ToArgb());
+                Assert.Equal(Content.ToArgb(), bitmap.GetPixel(125, header - 1).ToArgb());
+                Assert.Equal(Content.ToArgb(), bitmap.GetPixel(125, 100).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(0, 100).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(125, 149).ToArgb());
+                Rectangle text = Ui.Find(bitmap, Ui.Dark);
+                Assert.InRange(text.Left, 6, 9);
+                Assert.True(text.Bottom < header);
+            }
+        }
+
+        [Fact]
+        public void EmptyTextGivesA36PixelHeader() {
+            using (var box = new KGroupBox()) {
+                var child = new Panel { Dock = DockStyle.Top };
+                box.Controls.Add(child);
+                Ui.Paint(box);
+                Assert.Equal(37, child.Top);
+            }
+        }
+
+        [Fact]
+        public void ImageMovesTheTextRight() {
+            using (var box = new KGroupBox { Text = "Kopf", Image = Ui.Square(Color.Red, 10) }) {
+                Bitmap bitmap = Ui.Paint(box);
+                Assert.Equal(new Rectangle(6, 5, 10, 10), Ui.Find(bitmap, Ui.Red));
+                Assert.InRange(Ui.Find(bitmap, Ui.Dark).Left, 17, 20);
+            }
+        }
+
+        [Fact]
+        public void HeaderCornerRoundFalseGivesASquareHeader() {
+            using (var box = new KGroupBox()) {
+                Assert.Equal(0, Ui.Paint(box).GetPixel(2, 2).A);
+                box.HeaderCornerRound = false;
+                Assert.Equal(Header.ToArgb(), Ui.Paint(box).GetPixel(2, 2).ToArgb());
+            }
+        }
+    }
+}
