@@ -51,10 +51,10 @@ namespace KFramework.Tests {
 
         [Fact]
         public void RoundCornerReadsEachCornerFlag() {
-            using (var path = GDIUtils.CreateRoundCorner(0, 0, 99, 24, 6, Corners.TopLeft | Corners.BottomLeft | Corners.BottomRight)) {
+            using (var path = GDIUtils.CreateRoundCorner(0, 0, 99, 24, 6, Corners.TopLeft | Corners.BottomRight)) {
                 Assert.True(path.IsVisible(98, 1));
+                Assert.True(path.IsVisible(1, 22));
                 Assert.False(path.IsVisible(1, 1));
-                Assert.False(path.IsVisible(1, 22));
                 Assert.False(path.IsVisible(98, 23));
             }
         }

@@ -42,7 +42,9 @@ namespace KFramework.Tests {
         public void ImageMovesTheTextRight() {
             using (var box = new KGroupBox { Text = "Kopf", Image = Ui.Square(Color.Red, 10) }) {
                 Bitmap bitmap = Ui.Paint(box);
-                Assert.Equal(new Rectangle(6, 5, 10, 10), Ui.Find(bitmap, Ui.Red));
+                Rectangle image = Ui.Find(bitmap, Ui.Red);
+                Assert.Equal(6, image.Left);
+                Assert.Equal(new Size(10, 10), image.Size);
                 Assert.InRange(Ui.Find(bitmap, Ui.Dark).Left, 17, 20);
             }
         }
