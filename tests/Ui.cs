@@ -10,10 +10,11 @@ namespace KFramework.Tests {
     /// </summary>
     internal static class Ui {
         public static void Raise(Control control, string handler) {
-            object args = handler.StartsWith("OnMouse") && handler != "OnMouseEnter" && handler != "OnMouseLeave"
+            MethodInfo method = typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance);
+            object args = method.GetParameters()[0].ParameterType == typeof(MouseEventArgs)
                 ? new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)
                 : EventArgs.Empty;
-            typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new[] { args });
+            method.Invoke(control, new[] { args });
         }
 
         public static string State(MyButton button) {
