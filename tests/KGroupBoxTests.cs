@@ -39,11 +39,12 @@ namespace KFramework.Tests {
         }
 
         [Fact]
-        public void ImageMovesTheTextRight() {
+        public void ImageIsCentredInTheHeaderAndMovesTheTextRight() {
             using (var box = new KGroupBox { Text = "Kopf", Image = Ui.Square(Color.Red, 10) }) {
                 Bitmap bitmap = Ui.Paint(box);
                 Rectangle image = Ui.Find(bitmap, Ui.Red);
-                Assert.Equal(6, image.Left);
+                int header = 11 + TextRenderer.MeasureText("Kopf", box.HeaderFont).Height;
+                Assert.Equal(new Point(6, header / 2 - 5), image.Location);
                 Assert.Equal(new Size(10, 10), image.Size);
                 Assert.InRange(Ui.Find(bitmap, Ui.Dark).Left, 17, 20);
             }

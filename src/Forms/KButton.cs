@@ -214,7 +214,8 @@ namespace KFramework.Forms {
             // The border path is one pixel smaller than the client area, so its stroke is not
             // clipped at the right and bottom edges. The fill below is inset by one pixel inside
             // it.
-            gra.DrawPath(penBorder, GDIUtils.CreateBorderPath(0, 0, rec.Width - 1, rec.Height - 1, 2, _Corners, false));
+            var rgBorder = GDIUtils.CreateBorderPath(0, 0, rec.Width - 1, rec.Height - 1, 2, _Corners, false);
+            gra.DrawPath(penBorder, rgBorder);
 
             var rgFull = GDIUtils.CreateBorderPath(1, 1, rec.Width - 2, rec.Height - 2, 1, _Corners, true);
             gra.FillPath(brushBackground, rgFull);
@@ -284,9 +285,9 @@ namespace KFramework.Forms {
                     break;
             }
 
-            // The front gradient brush and front path are created in every state, so they are
-            // disposed without a check. The hover and pressed objects exist only in their own
-            // states, so they are null-checked.
+            // The border, full and front paths and the front gradient brush are created in every
+            // state, so they are disposed without a check. The hover and pressed objects exist only
+            // in their own states, so they are null-checked.
             penBorder.Dispose();
             penLine.Dispose();
             brushBackground.Dispose();
@@ -294,6 +295,8 @@ namespace KFramework.Forms {
 
             if (brushMouseOver != null) brushMouseOver.Dispose();
 
+            rgBorder.Dispose();
+            rgFull.Dispose();
             rgFront.Dispose();
 
             if (rgMouseOver != null) rgMouseOver.Dispose();

@@ -226,10 +226,10 @@ namespace KFramework.Forms {
             // 16 - 11 = 5.
             Point pText = new Point(6, ph / 2 - (s.Height % 2 == 0 ? s.Height : s.Height + 1) / 2);
 
-            // An image moves the text right by the image width plus one pixel, so the two do not
-            // overlap.
+            // An image is centred vertically in the header and moves the text right by the image
+            // width plus one pixel, so the two do not overlap.
             if (Image != null) {
-                gra.DrawImage(Image, new Point(pText.X, Image.Width / 2));
+                gra.DrawImage(Image, new Point(pText.X, ph / 2 - Image.Height / 2));
                 pText.X += Image.Width + 1;
             }
 

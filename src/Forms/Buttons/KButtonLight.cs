@@ -32,7 +32,7 @@ namespace KFramework.Forms.Buttons
 		/// </summary>
 		private Corners _Corners = Corners.All;
 
-		[DefaultValue(typeof(Color), "142, 81, 129")]
+		[DefaultValue(typeof(Color), "133, 81, 129")]
 		public override Color ForeColor
 		{
 			get
@@ -157,6 +157,7 @@ namespace KFramework.Forms.Buttons
 			pen.Dispose();
 			solidBrush.Dispose();
 			solidBrush2.Dispose();
+			graphicsPath.Dispose();
 		}
 	}
 }
