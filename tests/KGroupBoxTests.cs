@@ -8,13 +8,18 @@ namespace KFramework.Tests {
         private static readonly Color Header = Color.FromArgb(234, 217, 247);
         private static readonly Color Content = Color.FromArgb(227, 199, 244);
 
+        /// <summary>The header height that KGroupBox works out for its text and header font.</summary>
+        private static int HeaderHeight(KGroupBox box) {
+            return 11 + TextRenderer.MeasureText(box.Text, box.HeaderFont).Height;
+        }
+
         [Fact]
         public void PaintsHeaderAndContentAndDocksChildrenBelowTheHeader() {
             using (var box = new KGroupBox { Text = "Kopf" }) {
                 var child = new Panel { Dock = DockStyle.Fill };
                 box.Controls.Add(child);
                 Bitmap bitmap = Ui.Paint(box);
-                int header = 11 + TextRenderer.MeasureText("Kopf", box.HeaderFont).Height;
+                int header = HeaderHeight(box);
 
                 Assert.Equal(new Rectangle(1, header + 1, 248, 150 - header - 2), child.Bounds);
                 Assert.Equal(Header.ToArgb(), bitmap.GetPixel(200, header / 2).ToArgb());
@@ -43,7 +48,7 @@ namespace KFramework.Tests {
             using (var box = new KGroupBox { Text = "Kopf", Image = Ui.Square(Color.Red, 10) }) {
                 Bitmap bitmap = Ui.Paint(box);
                 Rectangle image = Ui.Find(bitmap, Ui.Red);
-                int header = 11 + TextRenderer.MeasureText("Kopf", box.HeaderFont).Height;
+                int header = HeaderHeight(box);
                 Assert.Equal(new Point(6, header / 2 - 5), image.Location);
                 Assert.Equal(new Size(10, 10), image.Size);
                 Assert.InRange(Ui.Find(bitmap, Ui.Dark).Left, 17, 20);
