@@ -11,8 +11,9 @@ namespace KFramework.Example {
     internal static class Program {
         private static Image Dot(Color color) {
             var image = new Bitmap(16, 16);
-            using (var g = Graphics.FromImage(image)) {
-                g.FillEllipse(new SolidBrush(color), 2, 2, 12, 12);
+            using (var g = Graphics.FromImage(image))
+            using (var brush = new SolidBrush(color)) {
+                g.FillEllipse(brush, 2, 2, 12, 12);
             }
             return image;
         }
