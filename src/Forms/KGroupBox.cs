@@ -13,10 +13,6 @@ using System.Drawing.Drawing2D;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using KFramework.Utils;
-using Color = System.Drawing.Color;
-using Point = System.Drawing.Point;
-using Rectangle = System.Drawing.Rectangle;
-using TextRenderer = System.Windows.Forms.TextRenderer;
 
 namespace KFramework.Forms {
     /// <summary>
@@ -32,14 +28,10 @@ namespace KFramework.Forms {
 
         private readonly Color _DefaultBackColor = Color.Transparent;
         private readonly Color _DefaultForeColor = Color.Black;
-        private Color _DefaultBorderColor = Color.White;
-        private Color _DefaultContentBackColor = Color.FromArgb(227, 199, 244);
-        /// <summary>
-        /// Despite its name, this field holds the current header font: the HeaderFont setter
-        /// overwrites it, and the getter returns it.
-        /// </summary>
-        private Font _DefaultFont = new Font("Arial", 14, FontStyle.Bold);
-        private Color _DefaultHeaderBackColor = Color.FromArgb(234, 217, 247);
+        private Color _BorderColor = Color.White;
+        private Color _ContentBackColor = Color.FromArgb(227, 199, 244);
+        private Font _HeaderFont = new Font("Arial", 14, FontStyle.Bold);
+        private Color _HeaderBackColor = Color.FromArgb(234, 217, 247);
         private Image _Image;
         private bool _HeaderCornerRound = true;
 
@@ -61,7 +53,7 @@ namespace KFramework.Forms {
             DoubleBuffered = true;
             BackColor = _DefaultBackColor;
             ForeColor = _DefaultForeColor;
-            HeaderFont = _DefaultFont;
+            HeaderFont = _HeaderFont;
 
             Size = new Size(250, 150);
         }
@@ -108,9 +100,9 @@ namespace KFramework.Forms {
         [DefaultValue(typeof (Font), "Arial, 14pt, style=Bold")]
         [Category("Telvenex")]
         public Font HeaderFont {
-            get { return _DefaultFont; }
+            get { return _HeaderFont; }
             set {
-                _DefaultFont = value;
+                _HeaderFont = value;
                 Invalidate();
             }
         }
@@ -118,9 +110,9 @@ namespace KFramework.Forms {
         [DefaultValue(typeof (Color), "White")]
         [Category("Telvenex")]
         public Color BorderColor {
-            get { return _DefaultBorderColor; }
+            get { return _BorderColor; }
             set {
-                _DefaultBorderColor = value;
+                _BorderColor = value;
                 Invalidate();
             }
         }
@@ -128,9 +120,9 @@ namespace KFramework.Forms {
         [DefaultValue(typeof (Color), "234, 217, 247")]
         [Category("Telvenex")]
         public Color HeaderBackColor {
-            get { return _DefaultHeaderBackColor; }
+            get { return _HeaderBackColor; }
             set {
-                _DefaultHeaderBackColor = value;
+                _HeaderBackColor = value;
                 Invalidate();
             }
         }
@@ -138,9 +130,9 @@ namespace KFramework.Forms {
         [DefaultValue(typeof (Color), "227, 199, 244")]
         [Category("Telvenex")]
         public Color ContentBackColor {
-            get { return _DefaultContentBackColor; }
+            get { return _ContentBackColor; }
             set {
-                _DefaultContentBackColor = value;
+                _ContentBackColor = value;
                 Invalidate();
             }
         }
@@ -198,7 +190,7 @@ namespace KFramework.Forms {
             var penBorders = new Pen(BorderColor);
             // The dividing line uses the content colour with alpha forced to 255, so a translucent
             // ContentBackColor still gives a solid line.
-            var penHeaderLine = new Pen(Color.FromArgb(255, _DefaultContentBackColor));
+            var penHeaderLine = new Pen(Color.FromArgb(255, _ContentBackColor));
 
             var brushHeaderBack = new SolidBrush(HeaderBackColor);
             var brushText = new SolidBrush(ForeColor);
