@@ -9,7 +9,6 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using TextRenderer = System.Windows.Forms.TextRenderer;
 
 namespace KFramework.MyControl {
     public class MyButton : Control {
@@ -192,7 +191,7 @@ namespace KFramework.MyControl {
         public virtual void PaintText(PaintEventArgs e) {
             Graphics gra = e.Graphics;
 
-            var texColor = new SolidBrush(ForeColor);
+            var brushText = new SolidBrush(ForeColor);
 
             Size size = TextRenderer.MeasureText(Text, Font);
 
@@ -234,12 +233,12 @@ namespace KFramework.MyControl {
             // drawn centred whether or not there is an image.
             gra.DrawString(Text,
                            Font,
-                           texColor,
+                           brushText,
                            sw - size.Width/2,
                            sh - size.Height/2);
 
             // The brush is made on each call, so it is released after the text is drawn.
-            texColor.Dispose();
+            brushText.Dispose();
         }
 
         #endregion

@@ -51,7 +51,7 @@ namespace KFramework.Forms.Buttons
 		/// background stays transparent.
 		/// </summary>
 		[DefaultValue(typeof(Color), "247, 230, 255")]
-		public Color BackColor
+		public new Color BackColor
 		{
 			get
 			{
@@ -133,8 +133,8 @@ namespace KFramework.Forms.Buttons
 			Graphics graphics = e.Graphics;
 			Rectangle clientRectangle = ClientRectangle;
 			Pen pen = new Pen(BorderColor);
-			SolidBrush solidBrush = new SolidBrush(BackColor);
-			SolidBrush solidBrush2 = new SolidBrush(Color.FromArgb(135, BackColor));
+			SolidBrush brushBackground = new SolidBrush(BackColor);
+			SolidBrush brushMouseOver = new SolidBrush(Color.FromArgb(135, BackColor));
 			// Width and height are one less than the client size, so the one-pixel border's right
 			// and bottom edges stay inside the control. The radius is fixed at 6.
 			GraphicsPath graphicsPath = GDIUtils.CreateRoundCorner(clientRectangle.X, clientRectangle.Y, clientRectangle.Width - 1, clientRectangle.Height - 1, 6, _Corners);
@@ -143,10 +143,10 @@ namespace KFramework.Forms.Buttons
 			{
 			case ButtonState.Default:
 			case ButtonState.Focus:
-				graphics.FillPath(solidBrush, graphicsPath);
+				graphics.FillPath(brushBackground, graphicsPath);
 				break;
 			case ButtonState.MouseOver:
-				graphics.FillPath(solidBrush2, graphicsPath);
+				graphics.FillPath(brushMouseOver, graphicsPath);
 				break;
 			}
 			// Smoothing is on only for the border and is reset afterwards, so the fill and the
@@ -155,8 +155,8 @@ namespace KFramework.Forms.Buttons
 			graphics.DrawPath(pen, graphicsPath);
 			graphics.SmoothingMode = SmoothingMode.Default;
 			pen.Dispose();
-			solidBrush.Dispose();
-			solidBrush2.Dispose();
+			brushBackground.Dispose();
+			brushMouseOver.Dispose();
 			graphicsPath.Dispose();
 		}
 	}
