@@ -26,7 +26,7 @@ namespace KFramework.Tests {
         }
 
         [Fact]
-        public void BorderPathFillModeMovesOnlyPt7Pt11AndPt12() {
+        public void BorderPathFillModeMovesOnlyLeftEdgeBottomRightEdgeBottomAndBottomEdgeRight() {
             using (var path = GDIUtils.CreateBorderPath(0, 0, 100, 25, 6, Corners.TopLeft | Corners.BottomLeft | Corners.BottomRight, true)) {
                 Assert.Equal(new[] {
                     new Point(100, 0), new Point(100, 19), new Point(100, 18), new Point(93, 25),
